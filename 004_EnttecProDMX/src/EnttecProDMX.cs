@@ -208,14 +208,14 @@ namespace EnttecProDMX
         int JumpID;
         DateTime refreshTimer;
         int refreshRateRender = 0;
-        public int refreshRate{get; private set;}
-        public int threadSleep{get;set;}
+        public int RefreshRate{get; private set;}
+        public int ThreadSleep{get;set;}
         byte[] dmxHeader = new byte[10];
 
         public EnttecProDMX()
         {
             // Default delay in ms between frames; it is public and can be changed while sending.
-            threadSleep = 15;
+            ThreadSleep = 15;
             Message = "Not connected";
             // 513 bytes: index 0 is the start code, and indexes 1..512 are DMX channels addressed
             // directly by channel number.
@@ -228,7 +228,7 @@ namespace EnttecProDMX
         }
 
         /// <summary>
-        /// Background sender started by init. It owns the send loop and the refresh-rate counters.
+        /// Background sender started by Init. It owns the send loop and the refresh-rate counters.
         /// </summary>
         private void DMXHandleThread()
         {
@@ -240,12 +240,12 @@ namespace EnttecProDMX
                 sendDMX();
                 refreshRateRender++;
 
-                // Once more than a second has passed, refreshRate becomes the number of frames
-                // sent in that window. Each frame also sleeps threadSleep ms, so with the default
+                // Once more than a second has passed, RefreshRate becomes the number of frames
+                // sent in that window. Each frame also sleeps ThreadSleep ms, so with the default
                 // 15 the rate cannot exceed about 66 per second.
                 if (refreshTimer.AddSeconds(1) < DateTime.Now)
                 {
-                    refreshRate = refreshRateRender;
+                    RefreshRate = refreshRateRender;
                     refreshRateRender = 0;
                     refreshTimer = DateTime.Now;
                 }
@@ -270,29 +270,29 @@ namespace EnttecProDMX
             if (Connected)
             {
                 // Break on then off runs before every frame. A failed write still goes on to the
-                // next writes in this pass, because CloseDevice only clears Connected and the loop
+                // next writes in this pass, because Close only clears Connected and the loop
                 // flag.
                 FT_SetBreakOn(ftHandle);
                 FT_SetBreakOff(ftHandle);
                 // The length counts the leading zero byte as well as the channels, so the header
                 // must say iMaxByteToSend + 1 to agree with the buffer write that follows.
                 MakeHeader(iMaxByteToSend+1);
-                // Only dmxHeader[0..4] are sent, the start code, label, two length bytes and the
-                // byte MakeHeader puts at index 4; the rest of the 10-byte array is never written.
-                if (FT_Write(ftHandle, dmxHeader, DMX_HEADER_LENGTH + 1, ref iMaxBytesWritten) != FT_STATUS.FT_OK)
+                // Only dmxHeader[0..3] are sent, the start code, label and two length bytes; the
+                // end code follows the data.
+                if (FT_Write(ftHandle, dmxHeader, DMX_HEADER_LENGTH, ref iMaxBytesWritten) != FT_STATUS.FT_OK)
                 {
                     Message = "Failed to write header";
-                    CloseDevice();
+                    Close();
                 }
 
                 // Sends channel bytes WriteBuffer[0..iMaxByteToSend]. Index 0 is left at zero by
-                // the constructor and never set by setDMXValue, so it goes out first as the DMX
+                // the constructor and never set by DMXOutput, so it goes out first as the DMX
                 // start code ahead of the channels. With iMaxByteToSend = 24 this writes 25 bytes,
                 // matching the length MakeHeader was given.
                 if (FT_Write(ftHandle, WriteBuffer, (UInt32)iMaxByteToSend + 1, ref iMaxBytesWritten) != FT_STATUS.FT_OK)
                 {
                     Message = "Failed to write DMX";
-                    CloseDevice();                    
+                    Close();                    
                 }
 
                 // BitConverter gives the four bytes of the UInt32 in machine order; writing only 1
@@ -300,21 +300,21 @@ namespace EnttecProDMX
                 if (FT_Write(ftHandle, BitConverter.GetBytes(DMX_END_CODE), 1, ref iMaxBytesWritten) != FT_STATUS.FT_OK)
                 {
                     Message = "Failed to write end byte";
-                    CloseDevice();
+                    Close();
                 }           
-                Thread.Sleep(threadSleep);
+                Thread.Sleep(ThreadSleep);
             } 
         }
 
         /// <summary>
         ///     Public set the maximum channel to send
         /// </summary>  
-        public void setMaxChannel(int channel)
+        public void MaxChannel(int channel)
         {
             iMaxByteToSend = channel;
         }
 
-        public void init()
+        public void Init()
         {
             // Opening is skipped when already connected. A second call while connected still
             // starts another send thread.
@@ -334,13 +334,13 @@ namespace EnttecProDMX
             }
         }
 
-        public void setDMXValue(int address, int value)
+        public void DMXOutput(int address, int value)
         {
             // Only channels 1..512 are accepted; out-of-range addresses are ignored. Value is cast
             // to byte, so 300 becomes 44.
             if (address >= 1 && address <= 512)
             {
-                // The send length only grows here. setMaxChannel can lower it, but channels above
+                // The send length only grows here. MaxChannel can lower it, but channels above
                 // the new maximum keep their stored values.
                 if (address > iMaxByteToSend)
                 {
@@ -358,9 +358,9 @@ namespace EnttecProDMX
             }
         }
 
-        public int getDMXValue(int address)
+        public int DMXOutputValue(int address)
         {
-            // Unlike setDMXValue, address 0 is accepted and returns the start-code byte.
+            // Unlike DMXOutput, address 0 is accepted and returns the start-code byte.
             if (address >= 0 && address <= 512)
             {
                 return WriteBuffer[address];
@@ -369,6 +369,21 @@ namespace EnttecProDMX
             {
                 return 0;
             }
+        }
+
+        public int DMXInput(int address)
+        {
+            // Input is not read from the device. Every address returns 0.
+            return 0;
+        }
+
+        public bool IsConfigurable
+        {
+            get { return false; }
+        }
+
+        public void Configure()
+        {
         }
 
 
@@ -381,7 +396,7 @@ namespace EnttecProDMX
             if (ftStatus != FT_STATUS.FT_OK)
             {
                 // A failed status read still falls through to the mapping with ModemStatus at 0.
-                CloseDevice();
+                Close();
                 Message = "Faild to get modem status";
             }
             // Maps modem status 0, 32, 16 and 48 to 0, 1, 2 and 4. Any other status leaves JumpID
@@ -408,7 +423,7 @@ namespace EnttecProDMX
              
         }
 
-        public void CloseDevice()
+        public void Close()
         {
             if (Connected)
             {                
@@ -450,8 +465,9 @@ namespace EnttecProDMX
                 ftStatus = FT_Open(LocID, ref ftHandle);
                 if (ftStatus != FT_STATUS.FT_OK)
                 {
+                    // Close overwrites Message with "Closed", so the reason must be set after it.
+                    Close();
                     Message = "No device found";
-                    CloseDevice();                    
                 }
                 else
                 {
@@ -474,7 +490,7 @@ namespace EnttecProDMX
                     }
                     else
                     {
-                        CloseDevice();
+                        Close();
                     }
                 }
             }
