@@ -372,12 +372,12 @@ namespace IxviZo
 
 
                 // When the open fails, Close runs with Connected still false, so no handle is
-                // released. Message then ends as "Closed" rather than "No device found".
+                // released. Close sets Message to "Closed", so the reason is set after it.
                 ftStatus = FT_Open(0, ref ftHandle);
                 if (ftStatus != FT_STATUS.FT_OK)
                 {
-                    Message = "No device found";
                     Close();
+                    Message = "No device found";
                     return;
                 }
 
