@@ -1318,6 +1318,7 @@ namespace Ambilight
                     tempFrame.BlueBalance = (int)frm.conBlueBalance.Value;
 
                     Frames.Add(tempFrame);
+                    initFrames();
                     toSelectItem = tempFrame.Name;
                 }
                 else
@@ -1402,6 +1403,7 @@ namespace Ambilight
                 Frames[iFrame].RedBalance = (int)frm.conRedBalance.Value;
                 Frames[iFrame].GreenBalance = (int)frm.conGreenBalance.Value;
                 Frames[iFrame].BlueBalance = (int)frm.conBlueBalance.Value;
+                initFrames();
             }
 
             frm.Close();
