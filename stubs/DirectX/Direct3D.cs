@@ -64,10 +64,13 @@ namespace Microsoft.DirectX.Direct3D
         /// </summary>
         public void GetFrontBufferData(int swapChain, Surface destSurface)
         {
-            using (Bitmap screen = destSurface.ToBitmap())
-            using (Graphics g = Graphics.FromImage(screen))
+            using (Bitmap screen = new Bitmap(destSurface.Width, destSurface.Height, PixelFormat.Format32bppArgb))
             {
-                g.CopyFromScreen(bounds.Location, Point.Empty, new Size(Math.Min(bounds.Width, destSurface.Width), Math.Min(bounds.Height, destSurface.Height)));
+                using (Graphics g = Graphics.FromImage(screen))
+                {
+                    g.CopyFromScreen(bounds.Location, Point.Empty, new Size(Math.Min(bounds.Width, destSurface.Width), Math.Min(bounds.Height, destSurface.Height)));
+                }
+                destSurface.CopyFrom(screen);
             }
         }
 
@@ -95,11 +98,23 @@ namespace Microsoft.DirectX.Direct3D
         }
 
         /// <summary>
-        /// A bitmap that draws straight into the surface memory.
+        /// A bitmap that reads straight from the surface memory.
         /// </summary>
         internal Bitmap ToBitmap()
         {
             return new Bitmap(Width, Height, Width * 4, PixelFormat.Format32bppArgb, data);
+        }
+
+        internal void CopyFrom(Bitmap image)
+        {
+            BitmapData bits = image.LockBits(new Rectangle(0, 0, Width, Height), ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
+            byte[] row = new byte[Width * 4];
+            for (int y = 0; y < Height; y++)
+            {
+                Marshal.Copy(bits.Scan0 + y * bits.Stride, row, 0, row.Length);
+                Marshal.Copy(row, 0, data + y * row.Length, row.Length);
+            }
+            image.UnlockBits(bits);
         }
 
         public GraphicsStream LockRectangle(Rectangle rect, LockFlags flags)
