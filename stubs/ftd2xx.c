@@ -26,7 +26,7 @@ int FT_Open(unsigned int port, unsigned int *handle)
     pthread_mutex_lock(&lock);
     if (path != NULL && *path != '\0' && port == 0) {
         if (device < 0)
-            device = open(path, O_WRONLY | O_CREAT | O_TRUNC, 0644);
+            device = open(path, O_WRONLY | O_CREAT | O_APPEND, 0644);
         if (device >= 0) {
             *handle = 1;
             status = FT_OK;
