@@ -1,0 +1,144 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Ambilight.Tests
+{
+    /// <summary>
+    /// The outputs as the program loads them from Modules, each on its stand-in device: the device
+    /// is present while DMX_DEVICE_FILE names the file that records what it receives.
+    /// </summary>
+    public class OutputTests : IDisposable
+    {
+        readonly string deviceFile = Path.GetTempFileName();
+        readonly frmMainWindow window;
+
+        public OutputTests()
+        {
+            Environment.SetEnvironmentVariable("DMX_DEVICE_FILE", deviceFile);
+            window = App.Start();
+        }
+
+        public void Dispose()
+        {
+            window.Close();
+            Environment.SetEnvironmentVariable("DMX_DEVICE_FILE", null);
+            File.Delete(deviceFile);
+        }
+
+        IDMXOutput Choose(string output)
+        {
+            App.Get<ComboBox>(window, "dmxPlugin").SelectedItem = output;
+            return App.Get<IDMXOutput>(window, "dmx");
+        }
+
+        /// <summary>
+        /// What the device has received once it holds the expected bytes, or after five seconds.
+        /// </summary>
+        byte[] Received(params byte[] expected)
+        {
+            byte[] received = null;
+            for (int i = 0; i < 100 && (received == null || !received.SequenceEqual(expected)); i++)
+            {
+                App.Pump(50);
+                received = File.ReadAllBytes(deviceFile);
+            }
+            return received;
+        }
+
+        [Fact]
+        public void ChoosingAnotherOutputClosesTheOldOneAndInitialisesTheNew()
+        {
+            var first = Choose("DORVEREX Interfaces 1.1");
+            Assert.True(first.Connected);
+
+            var second = Choose("Enttec Open DMX 1.1");
+
+            Assert.False(first.Connected);
+            Assert.Equal("Closed", first.Message);
+            Assert.True(second.Connected);
+            App.Click(window, "showToolStripMenuItem_Click");
+            App.Tick(window);
+            Assert.Equal(second.Message, App.Get<Label>(window, "conStatus").Text);
+            Assert.Equal(second.RefreshRate.ToString(), App.Get<Label>(window, "lblRefreshRate").Text);
+        }
+
+        [Fact]
+        public void DorverexSendsEveryChangeAsEightCharacters()
+        {
+            var dmx = Choose("DORVEREX Interfaces 1.1");
+
+            dmx.DMXOutput(5, 200);
+            dmx.DMXOutput(1, 7);
+
+            Assert.EndsWith("C004L200C000L007", File.ReadAllText(deviceFile));
+        }
+
+        [Fact]
+        public void OpenDmxSendsStartCodeAndChannelsAgainAndAgain()
+        {
+            var dmx = Choose("Enttec Open DMX 1.1");
+            dmx.MaxChannel(3);
+            dmx.DMXOutput(1, 10);
+            dmx.DMXOutput(2, 20);
+            dmx.DMXOutput(3, 30);
+            Assert.Equal(new byte[] { 0, 10, 20, 30 }, Received(0, 10, 20, 30));
+
+            dmx.DMXOutput(2, 40);
+            Assert.Equal(new byte[] { 0, 10, 40, 30 }, Received(0, 10, 40, 30));
+        }
+
+        [Fact]
+        public void ProDmxFramesEachSendWithLabelLengthAndEndCode()
+        {
+            var dmx = Choose("Enttec Pro DMX 1.0");
+            dmx.MaxChannel(3);
+            dmx.DMXOutput(1, 10);
+            dmx.DMXOutput(2, 20);
+            dmx.DMXOutput(3, 30);
+
+            Assert.Equal(new byte[] { 0x7E, 6, 4, 0, 0, 10, 20, 30, 0xE7 }, Received(0x7E, 6, 4, 0, 0, 10, 20, 30, 0xE7));
+        }
+
+        [Fact]
+        public void VellemanStartsWithTheChannelCountSendsValuesAndStops()
+        {
+            var dmx = Choose("Velleman K8062D 1.0");
+            dmx.DMXOutput(1, 10);
+            dmx.MaxChannel(20);
+            Choose("DORVEREX Interfaces 1.1");
+
+            Assert.Equal(new[] { "started", "channels 8", "channel 1 value 10", "channels 20", "stopped" }, File.ReadAllLines(deviceFile));
+        }
+    }
+
+    public class NoDeviceTests : IDisposable
+    {
+        readonly frmMainWindow window = App.Start();
+
+        public void Dispose()
+        {
+            window.Close();
+        }
+
+        [Fact]
+        public void WithoutADeviceEachFtdiOutputSaysSoAndSearchFindsNone()
+        {
+            foreach (var output in new[] { "DORVEREX Interfaces 1.1", "Enttec Open DMX 1.1", "Enttec Pro DMX 1.0" })
+            {
+                App.Get<ComboBox>(window, "dmxPlugin").SelectedItem = output;
+                var dmx = App.Get<IDMXOutput>(window, "dmx");
+                Assert.False(dmx.Connected);
+                App.Tick(window);
+                Assert.Equal("No device found", App.Get<Label>(window, "conStatus").Text);
+
+                string shown = null;
+                App.WhenOpen<Form>(box => { shown = box.Text; box.Close(); }, box => box.GetType().Name == "MessageBoxForm");
+                App.Click(window, "btnInit_Click");
+                Assert.Equal("No devices found", shown);
+            }
+        }
+    }
+}
