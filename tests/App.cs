@@ -158,6 +158,22 @@ namespace Ambilight.Tests
             return addresses.Select(dmx.DMXOutputValue).ToArray();
         }
 
+        /// <summary>
+        /// Clicks the button of a window that carries the given text.
+        /// </summary>
+        public static void Press(Control window, string text)
+        {
+            foreach (Control control in window.Controls)
+            {
+                if (control is Button && control.Text == text)
+                {
+                    ((Button)control).PerformClick();
+                    return;
+                }
+                Press(control, text);
+            }
+        }
+
         public static void Tick(frmMainWindow window)
         {
             Call(window, "tmrCapture_Tick", null, EventArgs.Empty);
