@@ -48,6 +48,14 @@ namespace Ambilight.Tests
             return received;
         }
 
+        static void SendThreeChannels(IDMXOutput dmx)
+        {
+            dmx.MaxChannel(3);
+            dmx.DMXOutput(1, 10);
+            dmx.DMXOutput(2, 20);
+            dmx.DMXOutput(3, 30);
+        }
+
         [Fact]
         public void ChoosingAnotherOutputClosesTheOldOneAndInitialisesTheNew()
         {
@@ -80,10 +88,7 @@ namespace Ambilight.Tests
         public void OpenDmxSendsStartCodeAndChannelsAgainAndAgain()
         {
             var dmx = Choose("Enttec Open DMX 1.1");
-            dmx.MaxChannel(3);
-            dmx.DMXOutput(1, 10);
-            dmx.DMXOutput(2, 20);
-            dmx.DMXOutput(3, 30);
+            SendThreeChannels(dmx);
             Assert.Equal(new byte[] { 0, 10, 20, 30 }, Received(0, 10, 20, 30));
 
             dmx.DMXOutput(2, 40);
@@ -94,10 +99,7 @@ namespace Ambilight.Tests
         public void ProDmxFramesEachSendWithLabelLengthAndEndCode()
         {
             var dmx = Choose("Enttec Pro DMX 1.0");
-            dmx.MaxChannel(3);
-            dmx.DMXOutput(1, 10);
-            dmx.DMXOutput(2, 20);
-            dmx.DMXOutput(3, 30);
+            SendThreeChannels(dmx);
 
             Assert.Equal(new byte[] { 0x7E, 6, 4, 0, 0, 10, 20, 30, 0xE7 }, Received(0x7E, 6, 4, 0, 0, 10, 20, 30, 0xE7));
         }
