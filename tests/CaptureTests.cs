@@ -37,6 +37,8 @@ namespace Ambilight.Tests
             Assert.Equal(new[] { 200, 100, 50 }, App.Channels(Output, 1, 2, 3));
             var boxes = App.Get<object>(window, "DMXBoxes");
             Assert.Equal(200, App.Get<dmxBox[]>(boxes, "boxes")[0].DMXValue);
+            App.Pump(1200);
+            Assert.NotEqual("0", App.Get<Label>(window, "lblRefresh").Text);
         }
 
         [Fact]
