@@ -43,7 +43,14 @@ namespace Ambilight.Tests
             for (int i = 0; i < 100 && (received == null || !received.SequenceEqual(expected)); i++)
             {
                 App.Pump(50);
-                received = File.ReadAllBytes(deviceFile);
+                try
+                {
+                    received = File.ReadAllBytes(deviceFile);
+                }
+                catch (EndOfStreamException)
+                {
+                    // The device started a new frame while the file was read.
+                }
             }
             return received;
         }
@@ -93,6 +100,13 @@ namespace Ambilight.Tests
 
             dmx.DMXOutput(2, 40);
             Assert.Equal(new byte[] { 0, 10, 40, 30 }, Received(0, 10, 40, 30));
+
+            // The last address of the universe goes out too.
+            dmx.DMXOutput(512, 50);
+            var frame = new byte[513];
+            new byte[] { 0, 10, 40, 30 }.CopyTo(frame, 0);
+            frame[512] = 50;
+            Assert.Equal(frame, Received(frame));
         }
 
         [Fact]
@@ -102,6 +116,31 @@ namespace Ambilight.Tests
             SendThreeChannels(dmx);
 
             Assert.Equal(new byte[] { 0x7E, 6, 4, 0, 0, 10, 20, 30, 0xE7 }, Received(0x7E, 6, 4, 0, 0, 10, 20, 30, 0xE7));
+
+            // Channel 512 makes a frame of 513 bytes after the header.
+            dmx.DMXOutput(512, 50);
+            var frame = new byte[4 + 513 + 1];
+            new byte[] { 0x7E, 6, 0x01, 0x02, 0, 10, 20, 30 }.CopyTo(frame, 0);
+            frame[4 + 512] = 50;
+            frame[frame.Length - 1] = 0xE7;
+            Assert.Equal(frame, Received(frame));
+        }
+
+        [Fact]
+        public void ClosingAThreadedOutputEndsItsSenderBeforeItIsOpenedAgain()
+        {
+            foreach (var output in new[] { "Enttec Open DMX 1.1", "Enttec Pro DMX 1.0" })
+            {
+                var dmx = Choose(output);
+                var sender = App.Get<System.Threading.Thread>(dmx, "tDMX");
+                Assert.True(sender.IsAlive);
+
+                Choose("DORVEREX Interfaces 1.1");
+                Assert.False(sender.IsAlive);
+                Choose(output);
+                Assert.False(sender.IsAlive);
+                Assert.True(App.Get<System.Threading.Thread>(dmx, "tDMX").IsAlive);
+            }
         }
 
         [Fact]

@@ -317,7 +317,13 @@ namespace EnttecOpenDMX {
                 }
 
                 FT_ResetDevice(ftHandle);
+                // Connected is set before GetID, so that a failed status read closes the device
+                // again and Init stops here.
+                Connected = true;
                 JumpID = GetID();
+                if (!Connected) {
+                    return;
+                }
                 FT_SetDivisor(ftHandle, 12);
                 // DMX512 framing uses 8 data bits, 2 stop bits and no parity.
                 FT_SetDataCharacteristics(ftHandle, FT_BITS_8, FT_STOP_BITS_2, FT_PARITY_NONE);
@@ -328,7 +334,6 @@ namespace EnttecOpenDMX {
                 FT_Purge(ftHandle, FT_PURGE_RX);
                 // Connected and the loop flag must be set before the thread starts. Otherwise
                 // sendDMX writes nothing, or the loop exits at once.
-                Connected = true;
                 bTheadLoop = true; 
                 tDMX = new Thread(DMXHandleThread);
                 tDMX.Start();
@@ -351,8 +356,9 @@ namespace EnttecOpenDMX {
                 }
                 // The cast keeps only the low 8 bits, so a value of 300 is stored as 44.
                 WriteBuffer[address] = (byte)value;
-                if (iMaxByteToSend == 512) {
-                    iMaxByteToSend = 511;
+                // A frame holds at most the start code and 512 channels.
+                if (iMaxByteToSend > 512) {
+                    iMaxByteToSend = 512;
                 }
             }
         }
@@ -375,17 +381,17 @@ namespace EnttecOpenDMX {
         /// Closes the Transmitter
         /// </summary>
         public void Close() {
-            // Safe to call when not connected. The flag is still cleared and Message still becomes
-            // "Closed".
+            // Safe to call when not connected: the thread is still stopped and Message still
+            // becomes "Closed". The thread is stopped first, so no write is under way on the
+            // handle being closed.
+            killThread();
             if (Connected) {
-                // Clearing Connected first stops sendDMX from issuing further writes on the handle
-                // being closed.
                 Connected = false;
                 if (FT_Close(ftHandle) != FT_STATUS.FT_OK) {
                     Message = "Unable to close device";
+                    return;
                 }
             }
-            killThread();
             Message = "Closed";
         }
 
@@ -404,11 +410,14 @@ namespace EnttecOpenDMX {
         }
 
         /// <summary>
-        /// This only clears the loop flag and does not wait for the thread. The thread ends after
-        /// its current pass.
+        /// Clears the loop flag and waits for the thread to end its current pass, unless the
+        /// thread itself is closing after a failed write.
         /// </summary>
         void killThread() {
             bTheadLoop = false;
+            if (tDMX != null && tDMX != Thread.CurrentThread) {
+                tDMX.Join();
+            }
         }
     }
 }

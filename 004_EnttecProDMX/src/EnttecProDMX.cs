@@ -269,38 +269,42 @@ namespace EnttecProDMX
             
             if (Connected)
             {
-                // Break on then off runs before every frame. A failed write still goes on to the
-                // next writes in this pass, because Close only clears Connected and the loop
-                // flag.
+                // Break on then off runs before every frame. A failed write closes the device and
+                // ends this pass, so nothing more goes to the closed handle.
                 FT_SetBreakOn(ftHandle);
                 FT_SetBreakOff(ftHandle);
                 // The length counts the leading zero byte as well as the channels, so the header
-                // must say iMaxByteToSend + 1 to agree with the buffer write that follows.
-                MakeHeader(iMaxByteToSend+1);
+                // must say iMaxByteToSend + 1 to agree with the buffer write that follows. It is
+                // read once, so a channel raised meanwhile cannot make the two disagree.
+                int length = iMaxByteToSend + 1;
+                MakeHeader(length);
                 // Only dmxHeader[0..3] are sent, the start code, label and two length bytes; the
-                // end code follows the data.
+                // end code follows the data. Close sets Message to "Closed", so the reason is set
+                // after it.
                 if (FT_Write(ftHandle, dmxHeader, DMX_HEADER_LENGTH, ref iMaxBytesWritten) != FT_STATUS.FT_OK)
                 {
-                    Message = "Failed to write header";
                     Close();
+                    Message = "Failed to write header";
+                    return;
                 }
 
                 // Sends channel bytes WriteBuffer[0..iMaxByteToSend]. Index 0 is left at zero by
                 // the constructor and never set by DMXOutput, so it goes out first as the DMX
                 // start code ahead of the channels. With iMaxByteToSend = 24 this writes 25 bytes,
                 // matching the length MakeHeader was given.
-                if (FT_Write(ftHandle, WriteBuffer, (UInt32)iMaxByteToSend + 1, ref iMaxBytesWritten) != FT_STATUS.FT_OK)
+                if (FT_Write(ftHandle, WriteBuffer, (UInt32)length, ref iMaxBytesWritten) != FT_STATUS.FT_OK)
                 {
+                    Close();
                     Message = "Failed to write DMX";
-                    Close();                    
+                    return;
                 }
 
                 // BitConverter gives the four bytes of the UInt32 in machine order; writing only 1
                 // byte sends the low byte, which on a little-endian host is the end code 231.
                 if (FT_Write(ftHandle, BitConverter.GetBytes(DMX_END_CODE), 1, ref iMaxBytesWritten) != FT_STATUS.FT_OK)
                 {
-                    Message = "Failed to write end byte";
                     Close();
+                    Message = "Failed to write end byte";
                 }           
                 Thread.Sleep(ThreadSleep);
             } 
@@ -316,13 +320,13 @@ namespace EnttecProDMX
 
         public void Init()
         {
-            // Opening is skipped when already connected. A second call while connected still
-            // starts another send thread.
+            // Opening is skipped when already connected, and a second call while connected starts
+            // no second send thread.
             if (!Connected)
             {
                 openDevice();
             }
-            if (Connected)
+            if (Connected && !bTheadLoop)
             {
                 // The flag must be set before Start, or the new thread would see false and exit at
                 // once.
@@ -348,11 +352,11 @@ namespace EnttecProDMX
                 }
                 WriteBuffer[address] = (byte)value;
 
-                // Caps the length at 511 so header and buffer writes send at most 512 bytes,
-                // buffer index 0 plus channels 1..511. Channel 512 is stored but not sent.
-                if (iMaxByteToSend == 512)
+                // Caps the length at 512 so header and buffer writes send at most 513 bytes,
+                // buffer index 0 plus channels 1..512.
+                if (iMaxByteToSend > 512)
                 {
-                    iMaxByteToSend = 511;
+                    iMaxByteToSend = 512;
                 }       
                         
             }
@@ -425,26 +429,29 @@ namespace EnttecProDMX
 
         public void Close()
         {
+            // The send thread is stopped before FT_Close, so no write is under way on the handle.
+            killThread();
             if (Connected)
             {                
-                // Connected is cleared before FT_Close so the send thread stops writing to the
-                // handle.
                 Connected = false;
                 if (FT_Close(ftHandle) != FT_STATUS.FT_OK)
                 {
                     Message = "Unable to close device";
+                    return;
                 }
             }
-            killThread();
-            // This overwrites any error message set just before, including "Unable to close
-            // device".
             Message = "Closed";
         }
 
         private void killThread()
         {
-            // Only signals the loop. The thread ends after its current pass and is not joined.
+            // Signals the loop and waits for the thread to end its current pass, unless the thread
+            // itself is closing after a failed write.
             bTheadLoop = false;
+            if (tDMX != null && tDMX != Thread.CurrentThread)
+            {
+                tDMX.Join();
+            }
         }
 
         private void purgeBuffers()
@@ -490,6 +497,8 @@ namespace EnttecProDMX
                     }
                     else
                     {
+                        // Connected is still false, so Close would not release the opened handle.
+                        FT_Close(ftHandle);
                         Close();
                     }
                 }
