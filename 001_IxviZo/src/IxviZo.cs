@@ -229,10 +229,10 @@ namespace IxviZo
                 FT_STATUS ftStatus1 = FT_Write(ftHandle, TxBuffer, 8, ref iMaxBytesWritten);
                 if (ftStatus1 != FT_STATUS.FT_OK)
                 {
-                    Message = "Failed to write data";
-                    // Close sets Message to "Closed", and the line after it then replaces that
-                    // with "Done". So a failed write still ends with Message reading "Done".
+                    // Close sets Message to "Closed", so the reason is set after it.
                     Close();
+                    Message = "Failed to write data";
+                    return;
                 }
 
 
@@ -436,8 +436,7 @@ namespace IxviZo
 
         /// <summary>
         /// Connected is cleared before FT_Close, so a second Close never closes the handle twice.
-        /// Message always ends as "Closed", which replaces any earlier text, including "Unable to
-        /// close device".
+        /// Message ends as "Closed", or "Unable to close device" when FT_Close fails.
         /// </summary>
         public void Close()
         {
@@ -448,6 +447,7 @@ namespace IxviZo
                 if (ftStatus1 != FT_STATUS.FT_OK)
                 {
                     Message = "Unable to close device";
+                    return;
                 }
             }
             Message = "Closed";

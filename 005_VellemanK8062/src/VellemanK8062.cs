@@ -91,10 +91,9 @@ namespace VellemanK8062 {
                     // Index 0 is never written here, so it stays 0; DMX addresses 1 to 512 map
                     // straight to the same index, which is why the buffer holds 513 bytes.
                     WriteBuffer[address] = (byte)value;
-                    // A write to address 512 leaves the tracked count at 511, while any lower
-                    // address raises it only to that address.
-                    if (iMaxByteToSend == 512)
-                        iMaxByteToSend = 511;
+                    // The tracked count never passes the 512 channels of a DMX universe.
+                    if (iMaxByteToSend > 512)
+                        iMaxByteToSend = 512;
                 }
                 Message = "Sending DMX";
                 // Runs even when the address is outside 1 to 512, so such values still reach the
