@@ -125,6 +125,8 @@ namespace Ambilight.Tests
         public void OverviewShowsEachChannelsValueNameAndItsDevice()
         {
             App.AddFrame(window, "Left", 1, Anywhere, dialog => dialog.conDimmerAddress.Value = 4);
+            // Channels 5 to 7 end the first row of seven boxes: one label covers them.
+            App.AddFrame(window, "Right", 5, Anywhere);
             App.Enter(window, "conStrobeDMXDimmer", 10);
             App.Enter(window, "conStrobeDMXTrigger", 11);
             App.Enter(window, "conStrobeDMXMode", 12);
@@ -137,13 +139,13 @@ namespace Ambilight.Tests
             Assert.Equal(255, Boxes[3].DMXValue);
             Assert.Equal(new[] { "Dimmer", "Trigger", "Mode" }, Boxes.Skip(9).Take(3).Select(b => b.PersonalName));
             var labels = App.Get<object>(window, "DMXBoxes").GetType().GetField("pnlDMX").GetValue(App.Get<object>(window, "DMXBoxes"));
-            Assert.Equal(new[] { "Left", "Strobe" }, ((Panel)labels).Controls.OfType<Label>().Select(l => l.Text).Where(t => t != "").OrderBy(t => t));
+            Assert.Equal(new[] { "Left", "Right", "Strobe" }, ((Panel)labels).Controls.OfType<Label>().Select(l => l.Text).OrderBy(t => t));
         }
 
         [Fact]
         public void ClickingABoxEditsItsFrameShowsTheStrobeOrStartsANewFrame()
         {
-            App.AddFrame(window, "Left", 1, Anywhere);
+            App.AddFrame(window, "Left", 1, Anywhere, dialog => dialog.conDimmerAddress.Value = 5);
             App.Enter(window, "conStrobeDMXDimmer", 10);
             var opened = new List<decimal[]>();
             Action<int> click = index =>
@@ -162,10 +164,13 @@ namespace Ambilight.Tests
             Assert.Equal(3, App.Get<TabControl>(window, "tab").SelectedIndex);
             click(99);
             click(511);
+            // Once the frame is deleted, channel 4 between its blue and dimmer is free again.
+            App.Click(window, "btnRemove_Click");
+            click(3);
 
             // The frame's own channels, then a new frame at the box, green and blue past 512 wrapping to 1.
-            Assert.Equal(new[] { new decimal[] { 1, 2, 3 }, new decimal[] { 100, 101, 102 }, new decimal[] { 512, 1, 1 } }, opened);
-            Assert.Single(Frames);
+            Assert.Equal(new[] { new decimal[] { 1, 2, 3 }, new decimal[] { 100, 101, 102 }, new decimal[] { 512, 1, 1 }, new decimal[] { 4, 5, 6 } }, opened);
+            Assert.Empty(Frames);
         }
     }
 }

@@ -110,15 +110,23 @@ namespace Ambilight
             while (remove.Count > 0)
             {
                 pnlDMX.Controls.Remove(remove[0]);
+                remove[0].Dispose();
                 remove.RemoveAt(0);
             }
             remove = null;
+
+            // Every box is freed first, so a channel that no device spans any more starts a new
+            // frame when clicked.
+            foreach (dmxBox box in boxes)
+            {
+                box.Type = 'N';
+                box.TypeReference = -1;
+            }
 
             foreach (dmxDevice d in dmxDevices)
             {
                 
                 // DMXStartAddress is 1-based while boxes is 0-based, so start 1 maps to boxes[0].
-                // Boxes are only overwritten here and are not reset when devices are removed.
                 for (int i = d.DMXStartAddress-1; i < d.DMXStartAddress+d.DMXAddresses-1; i++)
                 {
 
@@ -138,11 +146,11 @@ namespace Ambilight
                 background.Height = 12;
                 background.ForeColor = Color.Black;
                 int a_rw;
-                // Compares the row of boxes[start + count - 1] with the row of the first box. A
-                // nonzero difference makes the label span two rows.
-                if (d.DMXStartAddress + d.DMXAddresses - 1 < 511)
+                // Compares the row of the last box, boxes[start + count - 2], with the row of the
+                // first box. A nonzero difference makes the label span two rows.
+                if (d.DMXStartAddress + d.DMXAddresses - 1 <= 512)
                 {
-                    a_rw = (boxes[(d.DMXStartAddress + d.DMXAddresses - 1)].Top - boxes[d.DMXStartAddress - 1].Top) / 52;
+                    a_rw = (boxes[(d.DMXStartAddress + d.DMXAddresses - 2)].Top - boxes[d.DMXStartAddress - 1].Top) / 52;
                 }
                 else
                 {
