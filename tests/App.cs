@@ -27,7 +27,15 @@ namespace Ambilight.Tests
 
         static App()
         {
-            mono_runtime_set_main_args(1, new[] { Path.Combine(Folder, "Ambilight.exe") });
+            StartFrom(Folder);
+        }
+
+        /// <summary>
+        /// The next window starts as if Ambilight.exe lay in the given folder: its Modules and config.xml are read there.
+        /// </summary>
+        public static void StartFrom(string folder)
+        {
+            mono_runtime_set_main_args(1, new[] { Path.Combine(folder, "Ambilight.exe") });
         }
 
         public static string ConfigFile { get { return Path.Combine(Folder, "config.xml"); } }

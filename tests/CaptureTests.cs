@@ -64,12 +64,12 @@ namespace Ambilight.Tests
             App.Enter(window, "conColorUpdate", 3);
             covers.Add(App.Cover(Color.FromArgb(200, 100, 50)));
 
-            // Grey average 116, half saturation: 158, 108, 83. Each tick moves a quarter of the way
-            // there; red is then scaled by 128/255.
+            // Grey average 116, half saturation: 158, 108, 83, red scaled by 128/255 to 79. Each
+            // tick moves a quarter of the way there.
             App.Tick(window);
             Assert.Equal(new[] { 19, 27, 20 }, App.Channels(Output, 1, 2, 3));
             App.Tick(window);
-            Assert.Equal(new[] { 26, 47, 35 }, App.Channels(Output, 1, 2, 3));
+            Assert.Equal(new[] { 34, 47, 35 }, App.Channels(Output, 1, 2, 3));
         }
 
         [Fact]

@@ -24,6 +24,31 @@ namespace Ambilight.Tests
         }
 
         [Fact]
+        public void WithNoOutputInModulesTheSavedOneIsKeptAndCaptureGoesOn()
+        {
+            var window = App.Start();
+            App.Get<CheckBox>(window, "conStrobeUse").Checked = true;
+            App.Enter(window, "conStrobeDMXTrigger", 12);
+            window.Close();
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(Path.Combine(folder, "Modules"));
+            File.Copy(App.ConfigFile, Path.Combine(folder, "config.xml"));
+            App.StartFrom(folder);
+            var empty = App.Start(true);
+            try
+            {
+                App.Tick(empty);
+                Assert.Equal("Couldn't load driver", App.Get<Label>(empty, "conStatus").Text);
+            }
+            finally
+            {
+                empty.Close();
+                App.StartFrom(App.Folder);
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
         public void SettingsWrittenOnCloseAreReadBackAtTheNextStart()
         {
             var window = App.Start();

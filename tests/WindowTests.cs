@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
@@ -62,6 +63,7 @@ namespace Ambilight.Tests
             App.Enter(window, "conRefreshRate", 30);
             App.Enter(window, "conColor", 7);
             App.Enter(window, "conColorUpdate", 2);
+            App.Enter(window, "conOffset", 100);
             App.Get<ComboBox>(window, "conMonitor").SelectedIndex = 0;
             App.Get<ComboBox>(window, "conCaptureMode").SelectedIndex = 1;
             var aero = App.Get<CheckBox>(window, "conAero");
@@ -74,7 +76,9 @@ namespace Ambilight.Tests
             App.Tick(window);
 
             var bounds = Screen.PrimaryScreen.Bounds;
-            Assert.Equal((bounds.Width + 9) / 10 * ((bounds.Height + 19) / 20), App.Get<int>(window, "pixelCount"));
+            // Rows from the offset to the height less the offset.
+            Assert.Equal((bounds.Width + 9) / 10 * ((bounds.Height - 200 + 19) / 20), App.Get<int>(window, "pixelCount"));
+            Assert.Equal(100, App.Get<List<Frame>>(window, "Frames")[0].renderUpperLeft.Y);
             Assert.Equal(30, App.Get<Timer>(window, "tmrCapture").Interval);
             Assert.Equal(30, App.Get<IDMXOutput>(window, "dmx").ThreadSleep);
 
@@ -82,8 +86,8 @@ namespace Ambilight.Tests
             var config = new XmlDocument();
             config.Load(App.ConfigFile);
             Func<string, string> saved = name => config.SelectSingleNode("/Ambilight/config/" + name).InnerText;
-            Assert.Equal(new[] { "10", "20", "30", "7", "2", "0", "1", "1" },
-                new[] { "pixelStepX", "pixelStepY", "timerInterval", "color", "colorUpdateSpeed", "monitor", "captureMode", "aero" }.Select(saved));
+            Assert.Equal(new[] { "10", "20", "30", "7", "2", "100", "0", "1", "1" },
+                new[] { "pixelStepX", "pixelStepY", "timerInterval", "color", "colorUpdateSpeed", "offset", "monitor", "captureMode", "aero" }.Select(saved));
         }
 
         [Fact]

@@ -307,7 +307,8 @@ namespace Ambilight
                 }
             }
 
-            if (currentPlugin != null)
+            // With no modules loaded there is nothing to pick; the saved name is kept.
+            if (currentPlugin != null && dmxOutputs.Count > 0)
             {
                 dmxPlugin.SelectedItem = currentPlugin;
 
@@ -316,7 +317,6 @@ namespace Ambilight
                     dmxPlugin.SelectedIndex = 0;
                     currentPlugin = dmxPlugin.SelectedItem.ToString();
                 }
-                // With no modules loaded, SelectedIndex stays -1 and this indexing throws.
                 dmx = dmxOutputs[dmxPlugin.SelectedIndex];
             }
         }
@@ -686,7 +686,7 @@ namespace Ambilight
                 // exactly 16.
                 if ((tempBlue + tempGreen + tempRed) > 0 && tempBlue != 16 && tempGreen != 16 && tempRed != 16)
                 {
-                    renderOffSetYTemp = iY;
+                    renderOffSetYTemp = iY - usedScreen.Bounds.Top;
                     // Small shifts of 15 pixels or less are ignored so the offset does not jitter
                     // between ticks; a row at 0 is always taken.
                     if ((renderOffSetYTemp - renderOffSetY) > 15 || (renderOffSetY - renderOffSetYTemp) > 15 || renderOffSetYTemp == 0)
@@ -796,7 +796,7 @@ namespace Ambilight
         private void renderStrobe()
         {
             //Render Strobe
-            if (strobe.useStrobe)
+            if (strobe.useStrobe && dmx != null)
             {
                 // If no pixel fell in any frame, pixelCount is 0 and the ratio is NaN or infinity;
                 // a NaN comparison is false, so the else branch runs.
@@ -904,19 +904,19 @@ namespace Ambilight
                     if (tempFrame.renderBlue < 0)
                         tempFrame.renderBlue = 0;
 
+                    // Balance scales each channel by Balance/255, so a balance of 255 leaves the
+                    // value unchanged and 128 roughly halves it. This runs before smoothing, so
+                    // the smoothed colour settles at the balanced one and is not scaled again.
+                    tempFrame.renderRed = (tempFrame.renderRed * tempFrame.RedBalance) / 255;
+                    tempFrame.renderGreen = (tempFrame.renderGreen * tempFrame.GreenBalance) / 255;
+                    tempFrame.renderBlue = (tempFrame.renderBlue * tempFrame.BlueBalance) / 255;
+
                     // Smoothing: the new value is a weighted mean of the old colour and this
                     // tick's colour. With colorUpdateSpeed 3, old Red 200 and new 100, Red becomes
                     // (600 + 100) / 4 = 175; at 0 the new colour is used as is.
                     tempFrame.Red = ((tempFrame.Red * colorUpdateSpeed) + tempFrame.renderRed) / (colorUpdateSpeed + 1);
                     tempFrame.Green = ((tempFrame.Green * colorUpdateSpeed) + tempFrame.renderGreen) / (colorUpdateSpeed + 1) ;
                     tempFrame.Blue = ((tempFrame.Blue * colorUpdateSpeed) + tempFrame.renderBlue) / (colorUpdateSpeed + 1) ;
-
-                    // Balance scales each channel by Balance/255, so a balance of 255 leaves the
-                    // value unchanged and 128 roughly halves it. This runs after smoothing, so the
-                    // balanced value is what the next tick's smoothing starts from.
-                    tempFrame.Red = (tempFrame.Red * tempFrame.RedBalance) / 255;
-                    tempFrame.Green = (tempFrame.Green * tempFrame.GreenBalance) / 255;
-                    tempFrame.Blue = (tempFrame.Blue * tempFrame.BlueBalance) / 255;
 
                 }
                 else
@@ -1112,9 +1112,17 @@ namespace Ambilight
             WindowState = FormWindowState.Normal;
         }
         
+        /// <summary>
+        /// A manual offset takes effect at once; the screen is not known yet while the form loads.
+        /// </summary>
         private void conOffset_ValueChanged(object sender, EventArgs e)
         {
             offset = (int)conOffset.Value;
+            if (autoOffset == 0 && usedScreen != null)
+            {
+                renderOffSetY = offset;
+                initFrames();
+            }
         }
 
         private void conAutoOffset_CheckedChanged(object sender, EventArgs e)
@@ -1167,8 +1175,8 @@ namespace Ambilight
         }
         
         /// <summary>
-        /// Changing monitor updates the size and the offset limit (half the height), but the
-        /// DirectX surface keeps its old size until the capture mode is set again.
+        /// Changing monitor updates the size and the offset limit (half the height); in DirectX mode
+        /// the device is made again for the new monitor, with a surface of its size.
         /// </summary>
         private void conMonitor_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -1179,7 +1187,12 @@ namespace Ambilight
             conOffset.Maximum = usedScreen.Bounds.Height / 2;
             initScreen();
             initFrames();
-            
+            if (dxDevice != null)
+            {
+                dxDevice.Dispose();
+                dxDevice = null;
+                initDirectX();
+            }
         }
 
         private void dmxPlugin_SelectedIndexChanged(object sender, EventArgs e)
@@ -1233,8 +1246,8 @@ namespace Ambilight
         }
 
         /// <summary>
-        /// The loop keeps going after a removal, so the next frame shifts into index i and is
-        /// skipped.
+        /// Removes every frame with the selected name; after a removal the next frame shifts into
+        /// index i, so i is checked again.
         /// </summary>
         private void btnRemove_Click(object sender, EventArgs e)
         {
@@ -1254,6 +1267,7 @@ namespace Ambilight
                         }
                     }
                     Frames.Remove(Frames[i]);
+                    i--;
                 }
             }
 
@@ -1548,8 +1562,7 @@ namespace Ambilight
                 highestDMX = lowestDMX = 0;
 
                 // For the strobe, highestDMX is used as a count of channels, not as an address.
-                // The strobe entry appears only when a dimmer address is set, since lowestDMX
-                // starts at 0 otherwise.
+                // The strobe entry starts at the lowest of its set addresses.
                 if (strobe.DMXDimmerAddress > 0)
                 {
                     lowestDMX = strobe.DMXDimmerAddress;
@@ -1558,13 +1571,13 @@ namespace Ambilight
                 if (strobe.DMXTriggerAddress > 0)
                 {
                     highestDMX += 1;
-                    if (strobe.DMXTriggerAddress < lowestDMX)
+                    if (lowestDMX == 0 || strobe.DMXTriggerAddress < lowestDMX)
                         lowestDMX = strobe.DMXTriggerAddress;
                 }
                 if (strobe.DMXModeAddress > 0)
                 {
                     highestDMX += 1;
-                    if (strobe.DMXModeAddress < lowestDMX)
+                    if (lowestDMX == 0 || strobe.DMXModeAddress < lowestDMX)
                         lowestDMX = strobe.DMXModeAddress;
                 }
 
