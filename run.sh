@@ -3,5 +3,5 @@
 set -e
 cd "$(dirname "$0")"
 dotnet build Ambilight.slnx -nologo -v q
-cd 003_Ambilight/bin/Debug/net48
+cd Ambilight/bin/Debug/net48
 MONO_IOMAP=all exec mono Ambilight.exe "$@"
