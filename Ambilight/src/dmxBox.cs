@@ -111,12 +111,11 @@ namespace Ambilight
                 {
                     lblDMXValue = new Label();
                     Padding p = new Padding(0);
-                    System.Drawing.Font f = new System.Drawing.Font(lblDMXValue.Font.FontFamily, 6.35F);
                     lblDMXValue.ForeColor = Color.White;
                     lblDMXValue.TextAlign = ContentAlignment.TopRight;
                     lblDMXValue.Width = 21;
                     lblDMXValue.Height = 10;
-                    lblDMXValue.Font = f;
+                    lblDMXValue.Font = new Font(lblDMXValue.Font.FontFamily, 6.35F);
                     lblDMXValue.Left = 30;
                     lblDMXValue.Top = lblDMXAddress.Top + 1;
                     lblDMXValue.Margin = p;
@@ -181,8 +180,7 @@ namespace Ambilight
                 {
                     lblPersonalName = new Label();
                     Padding p = new Padding(0);
-                    System.Drawing.Font f = new System.Drawing.Font(lblPersonalName.Font.FontFamily, 6.35F);
-                    lblPersonalName.Font = f;
+                    lblPersonalName.Font = new Font(lblPersonalName.Font.FontFamily, 6.35F);
                     lblPersonalName.ForeColor = Color.White;
                     lblPersonalName.Width = 50;
                     lblPersonalName.Height = lblDMXValue.Height;
@@ -217,8 +215,7 @@ namespace Ambilight
             BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 
             lblDMXAddress = new Label();
-            Font f = new System.Drawing.Font(lblDMXAddress.Font.FontFamily, 6.7F, FontStyle.Bold);
-            lblDMXAddress.Font = f;
+            lblDMXAddress.Font = new Font(lblDMXAddress.Font.FontFamily, 6.7F, FontStyle.Bold);
             lblDMXAddress.TextAlign = ContentAlignment.TopLeft;
             lblDMXAddress.ForeColor = Color.White;
             lblDMXAddress.Width = 26;

@@ -56,20 +56,20 @@ namespace Ambilight
 
         void dmxBoxes_Click(object sender, EventArgs e)
         {
-            dmxBox dmx = (dmxBox)sender;
+            dmxBox box = (dmxBox)sender;
             // A negative TypeReference marks a channel with no device. Clicking it starts a new
             // frame at that box's 0-based address.
-            if (dmx.TypeReference >= 0)
+            if (box.TypeReference >= 0)
             {
-                action(dmx.Type, dmx.TypeReference);  
+                action(box.Type, box.TypeReference);  
             }
             else
-                action('N', dmx.DMXAddress);
+                action('N', box.DMXAddress);
         }
 
         /// <summary>
-        /// Frames open in the editor, scenes switch to tab 3, and every other case starts a new
-        /// frame from the reference.
+        /// Frames open in the editor, the strobe switches to tab 3, and every other case starts a
+        /// new frame from the reference.
         /// </summary>
         void action(char type, int reference)
         {
@@ -77,9 +77,9 @@ namespace Ambilight
             {
                 frmMain.editFrame(reference);
             }
-            else if (type == 'S')//It's supposed to be a scene
+            else if (type == 'S')//It's supposed to be the strobe
             {
-                frmMain.tab.SelectedIndex = 3; //Switch to the Scene Tab
+                frmMain.tab.SelectedIndex = 3; //Switch to the Strobe Tab
             }
             else
             {
@@ -137,24 +137,23 @@ namespace Ambilight
                 
                 Label background = new Label();
                 pnlDMX.Controls.Add(background);
-                Font f = new Font(background.Font.FontFamily, 6.35f);
-                background.Font = f;
+                background.Font = new Font(background.Font.FontFamily, 6.35f);
                 background.Padding = padding;
                 background.Margin = padding;
                 background.BringToFront();
                 background.BackColor = Color.LightGray;
                 background.Height = 12;
                 background.ForeColor = Color.Black;
-                int a_rw;
+                int extraRows;
                 // Compares the row of the last box, boxes[start + count - 2], with the row of the
                 // first box. A nonzero difference makes the label span two rows.
                 if (d.DMXStartAddress + d.DMXAddresses - 1 <= 512)
                 {
-                    a_rw = (boxes[(d.DMXStartAddress + d.DMXAddresses - 2)].Top - boxes[d.DMXStartAddress - 1].Top) / 52;
+                    extraRows = (boxes[(d.DMXStartAddress + d.DMXAddresses - 2)].Top - boxes[d.DMXStartAddress - 1].Top) / 52;
                 }
                 else
                 {
-                    a_rw = 0;
+                    extraRows = 0;
                 }
 
                 background.Text = d.name;
@@ -163,7 +162,7 @@ namespace Ambilight
                     background.Left = boxes[d.DMXStartAddress - 1].Left + 5;
  
 
-                if (a_rw == 0)
+                if (extraRows == 0)
                 {
                     background.Width = (d.DMXAddresses * 52) - 10;
                 }
@@ -186,16 +185,16 @@ namespace Ambilight
                     background.Width = width;
                     // This second label covers the channels from start onward. In the same example
                     // its width is (9-7)*52-5 = 99, spanning indexes 7 and 8.
-                    Label background1 = new Label();
-                    pnlDMX.Controls.Add(background1);
-                    background1.Padding = padding;
-                    background1.Margin = padding;
-                    background1.BringToFront();
-                    background1.BackColor = Color.LightGray;
-                    background1.Height = 12;
-                    background1.Top = boxes[start].Top + 30;
-                    background1.Left = boxes[start].Left;
-                    background1.Width = ((d.DMXStartAddress + d.DMXAddresses - 1) - start) * 52 - 5;
+                    Label backgroundNextRow = new Label();
+                    pnlDMX.Controls.Add(backgroundNextRow);
+                    backgroundNextRow.Padding = padding;
+                    backgroundNextRow.Margin = padding;
+                    backgroundNextRow.BringToFront();
+                    backgroundNextRow.BackColor = Color.LightGray;
+                    backgroundNextRow.Height = 12;
+                    backgroundNextRow.Top = boxes[start].Top + 30;
+                    backgroundNextRow.Left = boxes[start].Left;
+                    backgroundNextRow.Width = ((d.DMXStartAddress + d.DMXAddresses - 1) - start) * 52 - 5;
                 }
             }
         }
