@@ -226,8 +226,8 @@ namespace IxviZo
 
                 // Exactly 8 characters are written, matching the frame from PrepareTxBuffer. Any
                 // characters left in TxBuffer past index 7 are never sent.
-                FT_STATUS ftStatus1 = FT_Write(ftHandle, TxBuffer, 8, ref iMaxBytesWritten);
-                if (ftStatus1 != FT_STATUS.FT_OK)
+                FT_STATUS ftStatus = FT_Write(ftHandle, TxBuffer, 8, ref iMaxBytesWritten);
+                if (ftStatus != FT_STATUS.FT_OK)
                 {
                     // Close sets Message to "Closed", so the reason is set after it.
                     Close();
@@ -302,31 +302,31 @@ namespace IxviZo
         private int GetID()
         {
 
-            UInt32 err = 0;
+            UInt32 ModemStatus = 0;
 
-            FT_STATUS ftStatus0 = FT_GetModemStatus(ftHandle, ref err);
+            FT_STATUS ftStatus = FT_GetModemStatus(ftHandle, ref ModemStatus);
 
-            // On failure the device is closed, but the mapping below still runs on err, which
-            // stays 0 and so gives JumpID 0.
-            if (ftStatus0 != FT_STATUS.FT_OK)
+            // On failure the device is closed, but the mapping below still runs on ModemStatus,
+            // which stays 0 and so gives JumpID 0.
+            if (ftStatus != FT_STATUS.FT_OK)
             {
                 Close();
                 Message = "Faild to get modem status";
             }
 
-            if (err == 0)
+            if (ModemStatus == 0)
             {
                 JumpID = 0;
             }
-            else if (err == 32)
+            else if (ModemStatus == 32)
             {
                 JumpID = 1;
             }
-            else if (err == 16)
+            else if (ModemStatus == 16)
             {
                 JumpID = 2;
             }
-            else if (err == 48)
+            else if (ModemStatus == 48)
             {
                 JumpID = 4;
             }
@@ -443,8 +443,8 @@ namespace IxviZo
             if (Connected)
             {
                 Connected = false;
-                FT_STATUS ftStatus1 = FT_Close(ftHandle);
-                if (ftStatus1 != FT_STATUS.FT_OK)
+                FT_STATUS ftStatus = FT_Close(ftHandle);
+                if (ftStatus != FT_STATUS.FT_OK)
                 {
                     Message = "Unable to close device";
                     return;
