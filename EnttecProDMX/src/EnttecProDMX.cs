@@ -219,7 +219,7 @@ namespace EnttecProDMX
             Message = "Not connected";
             // 513 bytes: index 0 is the start code, and indexes 1..512 are DMX channels addressed
             // directly by channel number.
-            WriteBuffer = new byte[513];
+            WriteBuffer = new byte[DMX_PACKET_SIZE + 1];
             for (int i = 0; i < WriteBuffer.Length; i++) { WriteBuffer[i] = 0;  if (i <  dmxHeader.Length) { dmxHeader[i] = 0; } }
             iMaxByteToSend = 0;
             Connected = false;
@@ -257,7 +257,7 @@ namespace EnttecProDMX
             // Frame is start code 126, label 6 (the SET_DMX_TX_MODE value), length low byte,
             // length high byte. Example: length 300 gives 44 and 1.
             dmxHeader[0] = (byte)DMX_START_CODE;
-            dmxHeader[1] = (byte)6;
+            dmxHeader[1] = (byte)SET_DMX_TX_MODE;
             dmxHeader[2] = (byte)(length & 0xff);
             dmxHeader[3] = (byte)(length >> 8);
             dmxHeader[4] = (byte)DMX_END_CODE;
@@ -301,7 +301,7 @@ namespace EnttecProDMX
 
                 // BitConverter gives the four bytes of the UInt32 in machine order; writing only 1
                 // byte sends the low byte, which on a little-endian host is the end code 231.
-                if (FT_Write(ftHandle, BitConverter.GetBytes(DMX_END_CODE), 1, ref iMaxBytesWritten) != FT_STATUS.FT_OK)
+                if (FT_Write(ftHandle, BitConverter.GetBytes(DMX_END_CODE), ONE_BYTE, ref iMaxBytesWritten) != FT_STATUS.FT_OK)
                 {
                     Close();
                     Message = "Failed to write end byte";
@@ -342,7 +342,7 @@ namespace EnttecProDMX
         {
             // Only channels 1..512 are accepted; out-of-range addresses are ignored. Value is cast
             // to byte, so 300 becomes 44.
-            if (address >= 1 && address <= 512)
+            if (address >= 1 && address <= DMX_PACKET_SIZE)
             {
                 // The send length only grows here. MaxChannel can lower it, but channels above
                 // the new maximum keep their stored values.
@@ -354,9 +354,9 @@ namespace EnttecProDMX
 
                 // Caps the length at 512 so header and buffer writes send at most 513 bytes,
                 // buffer index 0 plus channels 1..512.
-                if (iMaxByteToSend > 512)
+                if (iMaxByteToSend > DMX_PACKET_SIZE)
                 {
-                    iMaxByteToSend = 512;
+                    iMaxByteToSend = (int)DMX_PACKET_SIZE;
                 }       
                         
             }
@@ -365,7 +365,7 @@ namespace EnttecProDMX
         public int DMXOutputValue(int address)
         {
             // Unlike DMXOutput, address 0 is accepted and returns the start-code byte.
-            if (address >= 0 && address <= 512)
+            if (address >= 0 && address <= DMX_PACKET_SIZE)
             {
                 return WriteBuffer[address];
             }
@@ -466,10 +466,9 @@ namespace EnttecProDMX
             {
                 JumpID = 0;
                 FT_STATUS ftStatus;
-                UInt32 LocID = 0;
 
                 // Opens the first device, index 0.
-                ftStatus = FT_Open(LocID, ref ftHandle);
+                ftStatus = FT_Open(0, ref ftHandle);
                 if (ftStatus != FT_STATUS.FT_OK)
                 {
                     // Close overwrites Message with "Closed", so the reason must be set after it.
