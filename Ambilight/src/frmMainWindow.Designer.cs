@@ -1011,7 +1011,7 @@ namespace Ambilight
             this.MaximizeBox = false;
             this.Name = "frmMainWindow";
             this.Text = "Send the Light";
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.frmMainWindow_Load);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmMainWindow_FormClosing);
             this.Resize += new System.EventHandler(this.frmMainWindow_Resize);
             this.grbScreenCapture.ResumeLayout(false);

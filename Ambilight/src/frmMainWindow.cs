@@ -117,7 +117,7 @@ namespace Ambilight
             InitializeComponent();
         }
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void frmMainWindow_Load(object sender, EventArgs e)
         {
             dmx = null;
             LoadOutputPlugins();
@@ -774,7 +774,7 @@ namespace Ambilight
                             // brighter pixels count, because the difference is not made absolute.
                             // Example: sum 600 against a previous 300 gives (301/765)*100, about
                             // 39%, which passes a 30% threshold.
-                            if ((((double)((totalColorCount - (frame.Red + frame.Green + frame.Blue)) + 1d) / 765d) * 100) > Convert.ToInt32(conStrobeColorChange.Value))
+                            if (((((totalColorCount - (frame.Red + frame.Green + frame.Blue)) + 1d) / 765d) * 100) > Convert.ToInt32(conStrobeColorChange.Value))
                                 strobeCount++; 
                             pixelCount++;
                         }
@@ -800,7 +800,7 @@ namespace Ambilight
             {
                 // If no pixel fell in any frame, pixelCount is 0 and the ratio is NaN or infinity;
                 // a NaN comparison is false, so the else branch runs.
-                if (((double)strobeCount / (double)pixelCount) * 100d >= ((int)conStrobeFramesChanges.Value) && !strobeReset)
+                if (((double)strobeCount / pixelCount) * 100d >= ((int)conStrobeFramesChanges.Value) && !strobeReset)
                 {
                     strobeReset = true;
                     imgStobe.BackColor = Color.White;
@@ -816,19 +816,19 @@ namespace Ambilight
                         }
                         else if (strobe.useFramesToFlash)
                         {
-                            dmx.DMXOutput(tempFrame.DMXAddressRed, (int)strobe.DMXDimmerValue);
-                            dmx.DMXOutput(tempFrame.DMXAddressGreen, (int)strobe.DMXDimmerValue);
-                            dmx.DMXOutput(tempFrame.DMXAddressBlue, (int)strobe.DMXDimmerValue);
+                            dmx.DMXOutput(tempFrame.DMXAddressRed, strobe.DMXDimmerValue);
+                            dmx.DMXOutput(tempFrame.DMXAddressGreen, strobe.DMXDimmerValue);
+                            dmx.DMXOutput(tempFrame.DMXAddressBlue, strobe.DMXDimmerValue);
                         }
                     }
 
                     if (strobe.DMXDimmerAddress > 0)
                     {
-                        dmx.DMXOutput(strobe.DMXDimmerAddress, (int)strobe.DMXDimmerValue);
+                        dmx.DMXOutput(strobe.DMXDimmerAddress, strobe.DMXDimmerValue);
                     }
                     if (strobe.DMXModeAddress > 0)
                     {
-                        dmx.DMXOutput(strobe.DMXModeAddress, (int)strobe.DMXModeValue);
+                        dmx.DMXOutput(strobe.DMXModeAddress, strobe.DMXModeValue);
                     }
                     if (strobe.DMXTriggerAddress > 0)
                     {
@@ -839,7 +839,7 @@ namespace Ambilight
                 }
                 else
                 {
-                    if (((double)strobeCount / (double)pixelCount) * 100d >= ((int)conStrobeFramesChanges.Value))
+                    if (((double)strobeCount / pixelCount) * 100d >= ((int)conStrobeFramesChanges.Value))
                     {
                         strobeReset = true;
                     }
@@ -992,7 +992,7 @@ namespace Ambilight
 
                 if (dmx != null)
                 {
-                    conStatus.Text = dmx.Message.ToString();
+                    conStatus.Text = dmx.Message;
                     lblRefreshRate.Text = dmx.RefreshRate.ToString();
                 }
                 else
@@ -1546,8 +1546,7 @@ namespace Ambilight
                     if (highestDMX == 0 || frame.DMXAddressBlue > highestDMX)
                         highestDMX = frame.DMXAddressBlue;
 
-                    dmxDevice tempDevice = new dmxDevice(frame.Name, lowestDMX, (highestDMX - lowestDMX) + 1, tempCount, 'F');
-                    DMXBoxes.dmxDevices.Add(tempDevice);
+                    DMXBoxes.dmxDevices.Add(new dmxDevice(frame.Name, lowestDMX, (highestDMX - lowestDMX) + 1, tempCount, 'F'));
 
                     DMXBoxes.boxes[frame.DMXAddressRed - 1].PersonalName = "Red";
                     DMXBoxes.boxes[frame.DMXAddressGreen - 1].PersonalName = "Green";
@@ -1583,8 +1582,7 @@ namespace Ambilight
 
                 if (lowestDMX > 0)
                 {
-                    dmxDevice deviceStrobe = new dmxDevice("Strobe", lowestDMX, highestDMX, tempCount, 'S');
-                    DMXBoxes.dmxDevices.Add(deviceStrobe);
+                    DMXBoxes.dmxDevices.Add(new dmxDevice("Strobe", lowestDMX, highestDMX, tempCount, 'S'));
                 }
 
                 DMXBoxes.renderDevices();
