@@ -47,8 +47,6 @@ namespace Ambilight
             this.DMXModeValue = 0;
             this.DMXTriggerValueFlash = 255;
             this.DMXTriggerValueOff = 0;
-
-            return;
         }
         #endregion
     }
